@@ -43,7 +43,7 @@ internal sealed class FontItemsForm : BaseForm
 		// Sizes offered in the picker, 7 through 20 points in steps of one.
 		float[] schriftgrößen = new float[] { 7f, 8f, 9f, 10f, 11f, 12f, 13f, 14f, 15f, 16f, 17f, 18f, 19f, 20f };
 		this.fontPicker.pd(schriftgrößen);
-		this.fontPreview.yu("Schriftart");
+		this.fontPreview.Caption = "Schriftart";
 		this.entryList.Dock = System.Windows.Forms.DockStyle.Fill;
 		this.entryList.Columns.Add("Name");
 		this.entryList.Columns.Add("Inhalt");
@@ -74,8 +74,8 @@ internal sealed class FontItemsForm : BaseForm
 		this.tsmi1_löschen.Click += new EventHandler(this.OnDeleteClick);
 		this.tsmi_absteigend.Click += new EventHandler(this.OnMoveUpClick);
 		this.tsmi_aufsteigend.Click += new EventHandler(this.OnMoveDownClick);
-		this.entryList.me(new ItemEventHandler(this.OnItemActivated));
-		this.entryList.mg(new ItemEventHandler(this.OnItemRemoving));
+		this.entryList.EditRequested += new ItemEventHandler(this.OnItemActivated);
+		this.entryList.DeleteRequested += new ItemEventHandler(this.OnItemRemoving);
 		this.entryList.SelectedIndexChanged += new EventHandler(this.OnSelectedIndexChanged);
     }
 
@@ -127,13 +127,13 @@ internal sealed class FontItemsForm : BaseForm
 		this.gb4.SuspendLayout();
 		this.cms1.SuspendLayout();
 		this.SuspendLayout();
-		this.dr.Location = new System.Drawing.Point(406, 432);
-		this.dr.TabIndex = 3;
-		this.ds.Location = new System.Drawing.Point(8, 432);
-		this.ds.TabIndex = 2;
-		this.dt.Location = new System.Drawing.Point(4, 424);
-		this.dt.Size = new System.Drawing.Size(486, 2);
-		this.dt.TabIndex = 1;
+		this._HelpButton.Location = new System.Drawing.Point(406, 432);
+		this._HelpButton.TabIndex = 3;
+		this._OkButton.Location = new System.Drawing.Point(8, 432);
+		this._OkButton.TabIndex = 2;
+		this._Bottomline.Location = new System.Drawing.Point(4, 424);
+		this._Bottomline.Size = new System.Drawing.Size(486, 2);
+		this._Bottomline.TabIndex = 1;
 		// 
 		// fontPreview
 		// 
@@ -148,7 +148,7 @@ internal sealed class FontItemsForm : BaseForm
 		this.fontPreview.Size = new System.Drawing.Size(449, 60);
 		this.fontPreview.yu(System.Drawing.SystemColors.Window);
 		this.fontPreview.TabIndex = 5;
-		this.fontPreview.yu("Welche Börsen sollen angezeigt werden?" );
+		this.fontPreview.Caption = "Welche Börsen sollen angezeigt werden?";
 		this.fontPreview.yw(Color.Silver);
 		// 
 		// fontPicker
@@ -243,7 +243,7 @@ internal sealed class FontItemsForm : BaseForm
 		this.entryList.HeaderStyle = ColumnHeaderStyle.Nonclickable;
 		this.entryList.HideSelection = false;
 		this.entryList.Location = new System.Drawing.Point(4, 28);
-		this.entryList.mc(70);
+		this.entryList.MinimumColumnWidth = 70;
 		this.entryList.MultiSelect = false;
 		this.entryList.Name = "lv";
 		this.entryList.Size = new System.Drawing.Size(212, 108);
@@ -390,9 +390,9 @@ internal sealed class FontItemsForm : BaseForm
 		this.Name = "FontItemsForm";
 		HelpProvider.SetShowHelp(this, true);
 		this.Text = "FontItemsForm";
-		this.Controls.SetChildIndex(this.ds, 0);
-		this.Controls.SetChildIndex(this.dr, 0);
-		this.Controls.SetChildIndex(this.dt, 0);
+		this.Controls.SetChildIndex(this._OkButton, 0);
+		this.Controls.SetChildIndex(this._HelpButton, 0);
+		this.Controls.SetChildIndex(this._Bottomline, 0);
 		this.Controls.SetChildIndex(this.tc1, 0);
 		this.tc1.ResumeLayout(false);
 		this.ts1.ResumeLayout(false);
@@ -417,10 +417,22 @@ internal sealed class FontItemsForm : BaseForm
 
     internal void SetSourceTable(System.Data.DataTable value) {
         this.sourceTable = value;
-        // Edits go to this copy, so the caller's table stays untouched until Validate hands the
-        // copy back; a null value throws here.
+        // Edits go to this copy, so the caller's table stays untouched until CommitChanges hands
+        // the copy back; a null value throws here.
         this.workTable = this.sourceTable.Copy();
     }
+
+	internal System.Data.DataTable akd() {
+		return this.settingsTable;
+	}
+
+	internal void SetSettingsTable(System.Data.DataTable value) {
+		this.settingsTable = value;
+	}
+
+	private void ec(string column, object value) {
+		this.akd().Rows[0][column] = value;
+	}
 
 	private void OnFormLoad(object sender, EventArgs e) {
 		if (this.DesignMode) {
@@ -435,7 +447,7 @@ internal sealed class FontItemsForm : BaseForm
 			this.UpdateButtons();
 		}
 		catch (Exception ex) {
-			MessageHelper.adl(this, ex);
+			MessageHelper.Show(this, ex);
 		}
 	}
 
@@ -448,7 +460,7 @@ internal sealed class FontItemsForm : BaseForm
 			}
 		}
 		catch (Exception ex) {
-			MessageHelper.adl(this, ex);
+			MessageHelper.Show(this, ex);
 		}
 		finally {
 			this.Cursor = Cursors.Default;
@@ -460,7 +472,7 @@ internal sealed class FontItemsForm : BaseForm
 			this.EditEntry();
 		}
 		catch (Exception ex) {
-			MessageHelper.adl(this, ex);
+			MessageHelper.Show(this, ex);
 		}
 	}
 
@@ -469,7 +481,7 @@ internal sealed class FontItemsForm : BaseForm
 			this.DeleteEntry();
 		}
 		catch (Exception ex) {
-			MessageHelper.adl(this, ex);
+			MessageHelper.Show(this, ex);
 		}
 	}
 
@@ -478,7 +490,7 @@ internal sealed class FontItemsForm : BaseForm
 			this.UpdateButtons();
 		}
 		catch (Exception ex) {
-			MessageHelper.adl(this, ex);
+			MessageHelper.Show(this, ex);
 		}
 	}
 
@@ -487,7 +499,7 @@ internal sealed class FontItemsForm : BaseForm
 			this.AddEntry();
 		}
 		catch (Exception ex) {
-			MessageHelper.adl(this, ex);
+			MessageHelper.Show(this, ex);
 		}
 	}
 
@@ -496,7 +508,7 @@ internal sealed class FontItemsForm : BaseForm
 			this.EditEntry();
 		}
 		catch (Exception ex) {
-			MessageHelper.adl(this, ex);
+			MessageHelper.Show(this, ex);
 		}
 	}
 
@@ -505,25 +517,25 @@ internal sealed class FontItemsForm : BaseForm
 			this.DeleteEntry();
 		}
 		catch (Exception ex) {
-			MessageHelper.adl(this, ex);
+			MessageHelper.Show(this, ex);
 		}
 	}
 
 	private void OnMoveUpClick(object sender, EventArgs e) {
 		try {
-			this.entryList.mf();
+			this.entryList.MoveSelectedItemsUp();
 		}
 		catch (Exception ex) {
-			MessageHelper.adl(this, ex);
+			MessageHelper.Show(this, ex);
 		}
 	}
 
 	private void OnMoveDownClick(object sender, EventArgs e) {
 		try {
-			this.entryList.mg();
+			this.entryList.MoveSelectedItemsDown();
 		}
 		catch (Exception ex) {
-			MessageHelper.adl(this, ex);
+			MessageHelper.Show(this, ex);
 		}
 	}
 
@@ -554,11 +566,11 @@ internal sealed class FontItemsForm : BaseForm
 			this.entryList.BeginUpdate();
 			this.entryList.Items.Clear();
 			// Rows come sorted by the order column, so the list shows the order last saved by
-			// Validate.
+			// CommitChanges.
 			foreach (DataRow row in this.workTable.Select(string.Empty, WindowSettingsSchema.OrderColumn)) {
 				string name = row[WindowSettingsSchema.CategoryColumn].ToString();
-				string path = row[WindowSettingsSchema.abs].ToString();
-				item = this.entryList.mc(false, new string[] { name, path });
+				string path = row[WindowSettingsSchema.ValueColumn].ToString();
+				item = this.entryList.AddItem(false, new string[] { name, path });
 				// The row rides on the item so edit, delete and save can reach it without
 				// searching the table.
 				item.Tag = row;
@@ -587,13 +599,13 @@ internal sealed class FontItemsForm : BaseForm
 				path = dialog.PathText;
 			}
 			this.entryList.BeginUpdate();
-			// The new row gets no order value here; Validate assigns one from its list position on
-			// save.
+			// The new row gets no order value here; CommitChanges assigns one from its list position
+			// on save.
 			System.Data.DataRow row = this.workTable.NewRow();
 			row[WindowSettingsSchema.CategoryColumn] = name;
-			row[WindowSettingsSchema.abs] = path;
+			row[WindowSettingsSchema.ValueColumn] = path;
 			this.workTable.Rows.Add(row);
-			ListViewItem item = this.entryList.mc(true, new string[] { name, path });
+			ListViewItem item = this.entryList.AddItem(true, new string[] { name, path });
 			item.Selected = true;
 			item.Focused = true;
 			item.Tag = row;
@@ -614,7 +626,7 @@ internal sealed class FontItemsForm : BaseForm
 			ListViewItem item = this.entryList.SelectedItems[0];
 			DataRow row = (DataRow)item.Tag;
 			string name = row[WindowSettingsSchema.CategoryColumn].ToString();
-			string path = row[WindowSettingsSchema.abs].ToString();
+			string path = row[WindowSettingsSchema.ValueColumn].ToString();
 			using (FolderPickerForm dialog = new FolderPickerForm()) {
 				dialog.Text = "ändern";
 				dialog.NameText = name;
@@ -628,9 +640,9 @@ internal sealed class FontItemsForm : BaseForm
 			// Writes straight into the working table's row, so an edit needs no further
 			// bookkeeping until save.
 			row[WindowSettingsSchema.CategoryColumn] = name;
-			row[WindowSettingsSchema.abs] = path;
+			row[WindowSettingsSchema.ValueColumn] = path;
 			this.entryList.BeginUpdate();
-			this.entryList.mc(item, new string[] { name, path });
+			this.entryList.UpdateItemText(item, new string[] { name, path });
 			item.ImageKey = "0";
 		}
 		finally {
@@ -647,7 +659,7 @@ internal sealed class FontItemsForm : BaseForm
 		try {
 			this.entryList.BeginUpdate();
 			ListViewItem item = this.entryList.SelectedItems[0];
-			this.entryList.mc(item, true);
+			this.entryList.RemoveItem(item, true);
 		}
 		finally {
 			this.entryList.EndUpdate();
@@ -680,7 +692,7 @@ internal sealed class FontItemsForm : BaseForm
 		this.tsmi_aufsteigend.Enabled = true;
 	}
 
-	protected override bool Validate() {
+	protected override bool CommitChanges() {
 		this.SaveFont();
 		// Stores each row's on-screen position as its order value, so moves up and down take
 		// effect only on save. With three items the rows get 0, 1 and 2.
@@ -692,7 +704,7 @@ internal sealed class FontItemsForm : BaseForm
 		// The form now exposes its working copy as the source table; the table passed in earlier
 		// is no longer referenced.
 		this.sourceTable = this.workTable;
-		return base.Validate();
+		return base.CommitChanges();
 	}
 
 }

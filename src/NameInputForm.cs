@@ -29,13 +29,13 @@ public sealed class NameInputForm : BaseForm
 		this.lbl = new System.Windows.Forms.Label();
 		this.txt = new System.Windows.Forms.TextBox();
 		this.SuspendLayout();
-		this.dr.Location = new System.Drawing.Point(161, 58);
-		this.dr.TabIndex = 7;
-		this.ds.Location = new System.Drawing.Point(8, 58);
-		this.ds.TabIndex = 6;
-		this.dt.Location = new System.Drawing.Point(4, 50);
-		this.dt.Size = new System.Drawing.Size(241, 2);
-		this.dt.TabIndex = 5;
+		this._HelpButton.Location = new System.Drawing.Point(161, 58);
+		this._HelpButton.TabIndex = 7;
+		this._OkButton.Location = new System.Drawing.Point(8, 58);
+		this._OkButton.TabIndex = 6;
+		this._Bottomline.Location = new System.Drawing.Point(4, 50);
+		this._Bottomline.Size = new System.Drawing.Size(241, 2);
+		this._Bottomline.TabIndex = 5;
 		// 
 		// lbl
 		// 
@@ -65,9 +65,9 @@ public sealed class NameInputForm : BaseForm
 		this.Text = "NameInputForm";
 		this.Controls.SetChildIndex(this.txt, 0);
 		this.Controls.SetChildIndex(this.lbl, 0);
-		this.Controls.SetChildIndex(this.ds, 0);
-		this.Controls.SetChildIndex(this.dr, 0);
-		this.Controls.SetChildIndex(this.dt, 0);
+		this.Controls.SetChildIndex(this._OkButton, 0);
+		this.Controls.SetChildIndex(this._HelpButton, 0);
+		this.Controls.SetChildIndex(this._Bottomline, 0);
 		this.ResumeLayout(false);
 		this.PerformLayout();
 	}
@@ -90,11 +90,11 @@ public sealed class NameInputForm : BaseForm
 	/// Refuses to close while the box is empty; a single space counts as a name, since only length
 	/// zero is checked.
 	/// </summary>
-	protected override bool Validate() {
+	protected override bool CommitChanges() {
 		if (txt.Text.Length == 0) {
-			MessageHelper.adn(this, "Name darf nicht leer sein.");
+			MessageHelper.ErrorMessageBox(this, "Name darf nicht leer sein.");
 			return false;
 		}
-		return base.Validate();
+		return base.CommitChanges();
 	}
 }

@@ -410,8 +410,8 @@ internal sealed class PrintSetupComponent : Component
         dialog.SetNote(m_note);
         dialog.SetLeftOffset(m_leftOffset);
         dialog.SetRightOffset(m_rightOffset);
-        // The print range and the footer note are not passed here, unlike the dialog path, which
-        // passes the range.
+        dialog.SetPrintRange(m_printRange);
+        // The footer note is passed in neither path.
         dialog.Print();
     }
 }

@@ -229,8 +229,7 @@ internal sealed class WindowSettingsSchema
     /// <param name="prm">parameterテーブル</param>
     private static void CreateDefaultPrm(DataTable prm)
     {
-        // The two ints added last in CreateColumnsOfParameters are not set here and stay null, so
-        // a set built here fails the null check in ValidateSettings until they are filled.
+        // Every column gets a value, so a set built here passes the null check in ValidateSettings.
         DataRow newRow = prm.NewRow();
 
         newRow[ResourceStrings.GetString(-1566770219)] = 0;
@@ -280,6 +279,8 @@ internal sealed class WindowSettingsSchema
         newRow[ResourceStrings.GetString(-1566769883)] = System.Convert.ToInt32(FormWindowState.Normal);
 
         newRow[ResourceStrings.GetString(-1566776629)] = true;
+        newRow[ResourceStrings.GetString(-1566776624)] = 0;
+        newRow[ResourceStrings.GetString(-1566776603)] = 0;
 
         prm.Rows.Add(newRow);
     }

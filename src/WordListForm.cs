@@ -1042,7 +1042,7 @@ public sealed class WordListForm : BaseForm
 				string color = value[ 3 ];
 				string backcolor = value[ 4 ];
 				string boldText = string.Empty;
-				if ( 7 <= length )
+				if ( 6 <= length )
 				{
 					boldText = value[ 5 ];
 				}
@@ -1051,7 +1051,7 @@ public sealed class WordListForm : BaseForm
 				{
 					// A bold value that does not convert leaves the rule not bold instead of
 					// dropping the line.
-					try { b = Convert.ToBoolean( boldText ); }
+					try { b = boldText == "1" || Convert.ToBoolean( boldText ); }
 					catch { }
 				}
 				int id = 0;

@@ -1,0 +1,42 @@
+internal static class TextMarkerResources
+{
+	internal const string Parameter = "TextMarker";
+	internal const string ParameterSetting = "Text markers";
+	internal const string FileName = "List";
+	internal const string Name = "Type";
+	internal const string TagColumn = "Text";
+	internal const string Fore = "Fore";
+	internal const string Back = "Back";
+	internal const string ColorSample = "Sample";
+	internal const string NoColor = "(none)";
+	internal const string Phrase = "Phrase";
+	internal const string Regex = "Regex";
+	internal const string RangeRegex = "Range regex";
+	internal const string New = "New";
+	internal const string NewExport = "New";
+	internal const string Add = "Edit";
+	internal const string AddItemToExport = "Edit";
+	internal const string ModifyProperty = "Delete";
+	internal const string Update = "Delete";
+	internal const string MoveUp = "Move up";
+	internal const string MoveDown = "Move down";
+	internal const string ImportFrom = "Import";
+	internal const string ExportTo = "Export";
+	internal const string ExportListLabel = "Lists";
+	internal const string ImportListLabel = "Rules";
+	internal const string DialogTitleEditExport = "Edit list";
+	internal const string DialogTitleNewPhrase = "New rule";
+	internal const string DialogTitleEditPhrase = "Edit rule";
+	internal const string NoItemsInListView = "There are no rules to export.";
+	internal const string WriteModeOverwrite = "Overwrite";
+	internal const string WriteModeAppend = "Append";
+	internal const string WriteMode = "Write mode";
+	internal const string Type = "Type";
+	internal const string ElemName = "Name";
+	internal const string NamePhrase = "Phrase";
+	internal const string ForeColor = "Fore colour...";
+	internal const string BackColor = "Back colour...";
+	internal const string Bold = "Bold";
+	internal const string Tag = "Tag";
+	internal const string Delete = "Delete the selected item?";
+}

@@ -1,0 +1,3 @@
+internal sealed class ToolTipHelper : System.Windows.Forms.ToolTip
+{
+}
