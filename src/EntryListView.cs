@@ -94,16 +94,17 @@ public sealed class EntryListView : ListView
 		RaiseFor(this.EditRequested);
 	}
 
-	protected override bool IsInputKey(Keys keyData) {
-		return keyData == Keys.Enter || base.IsInputKey(keyData);
+	protected override bool ProcessDialogKey(Keys keyData) {
+		if (keyData == Keys.Enter && this.SelectedItems.Count != 0) {
+			RaiseFor(this.EditRequested);
+			return true;
+		}
+		return base.ProcessDialogKey(keyData);
 	}
 
 	protected override void OnKeyDown(KeyEventArgs e) {
 		base.OnKeyDown(e);
-		if (e.KeyData == Keys.Enter) {
-			RaiseFor(this.EditRequested);
-		}
-		else if (e.KeyData == Keys.Delete) {
+		if (e.KeyData == Keys.Delete) {
 			RaiseFor(this.DeleteRequested);
 		}
 	}

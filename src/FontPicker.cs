@@ -32,7 +32,10 @@ internal sealed class FontPicker : UserControl
 		List<FontFamily> families = new List<FontFamily>(FontFamily.Families);
 		families.Sort(new FontFamilyComparer());
 		foreach (FontFamily family in families) {
-			this.familyBox.Items.Add(family.Name);
+			// Mono lists a family once for each of its styles; the name is offered once.
+			if (!this.familyBox.Items.Contains(family.Name)) {
+				this.familyBox.Items.Add(family.Name);
+			}
 		}
 		this.familyBox.SelectedIndexChanged += new EventHandler(this.OnSelectionChanged);
 		this.sizeBox.SelectedIndexChanged += new EventHandler(this.OnSelectionChanged);

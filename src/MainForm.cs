@@ -195,6 +195,7 @@ internal sealed class MainForm : Form
 				dialog.SetText(this.printSetup.GetDocumentName());
 				if (dialog.ShowDialog(this) == DialogResult.OK) {
 					this.printSetup.SetDocumentName(dialog.GetText());
+					this.printSetup.SetHeaderText(dialog.GetText());
 				}
 			}
 		}

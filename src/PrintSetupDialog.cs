@@ -479,12 +479,16 @@ internal sealed class PrintSetupDialog : System.Windows.Forms.Form
 	/// four offsets.
 	/// </summary>
 	private void document_PrintPage(object sender, PrintPageEventArgs e) {
+		// Bounds and offsets are in hundredths of an inch, which Mono's printer graphics take as
+		// points; the page is drawn in points, converted from hundredths.
+		const float toPoints = 0.72f;
+		e.Graphics.PageUnit = GraphicsUnit.Point;
 		Rectangle bounds = e.MarginBounds;
-		float left = bounds.Left + (float)nudLeftOffset.Value;
-		float top = bounds.Top + (float)nudTopOffset.Value;
-		float width = bounds.Right - (float)nudRightOffset.Value - left;
-		float height = bounds.Bottom - (float)nudBottomOffset.Value - top;
-		float headerHeight = (float)nudHeaderWidth.Value;
+		float left = (bounds.Left + (float)nudLeftOffset.Value) * toPoints;
+		float top = (bounds.Top + (float)nudTopOffset.Value) * toPoints;
+		float width = (bounds.Right - (float)nudRightOffset.Value) * toPoints - left;
+		float height = (bounds.Bottom - (float)nudBottomOffset.Value) * toPoints - top;
+		float headerHeight = (float)nudHeaderWidth.Value * toPoints;
 
 		e.Graphics.DrawString(txtHeaderText.Text, headerFont, Brushes.Black,
 			new RectangleF(left, top, width, headerHeight));
