@@ -58,6 +58,19 @@ public class FontItemsTests
 	}
 
 	[Fact]
+	public void MainWindowPutsTheChosenFontIntoTheProfile() {
+		DataSet profile = WindowSettingsSchema.CreateSettingsSet();
+		using (MainForm main = new MainForm(profile, System.IO.Path.GetTempFileName())) {
+			Modal.Run(delegate { Modal.Click(main, "fontItem"); }, delegate(Form dialog) {
+				((FontPicker)Modal.Field(dialog, "fontPicker")).pd(20f);
+				Modal.Click(dialog, "_OkButton");
+			});
+		}
+		Font font = (Font)new FontConverter().ConvertFromString(profile.Tables[FileDialogs.GrammarTable].Rows[0][WindowSettingsSchema.FontColumn].ToString());
+		Assert.Equal(20f, font.Size);
+	}
+
+	[Fact]
 	public void FamiliesAreOfferedInNameOrder() {
 		FontFamily[] families = FontFamily.Families;
 		Array.Sort(families, new FontFamilyComparer());

@@ -1,14 +1,17 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
 public class NameInputTests
 {
 	[Fact]
-	public void EmptyNameIsRefusedAndTheDialogStaysOpen() {
-		using (NameInputForm dialog = new NameInputForm()) {
+	public void EmptyNameIsRefusedAndTheNameReachesThePrintedDocument() {
+		string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+		using (MainForm main = new MainForm(WindowSettingsSchema.CreateSettingsSet(), path)) {
+			main.Show();
 			bool refused = false;
-			DialogResult result = DialogResult.None;
-			Modal.Run(delegate { result = dialog.ShowDialog(); }, delegate(Form form) {
+			Modal.Run(delegate { Modal.Click(main, "nameItem"); }, delegate(Form form) {
 				Modal.Run(delegate { Modal.Click(form, "_OkButton"); }, delegate(Form message) {
 					refused = true;
 					message.DialogResult = DialogResult.OK;
@@ -18,8 +21,10 @@ public class NameInputTests
 				Modal.Click(form, "_OkButton");
 			});
 			Assert.True(refused);
-			Assert.Equal(DialogResult.OK, result);
-			Assert.Equal("Bericht", dialog.GetText());
+			PrintSetupComponent print = (PrintSetupComponent)Modal.Field(main, "printSetup");
+			Assert.Equal("Bericht", print.GetDocumentName());
+			Assert.Equal("Bericht", print.GetHeaderText());
 		}
+		File.Delete(path);
 	}
 }

@@ -105,6 +105,20 @@ public class WordListTests : IDisposable
 	}
 
 	[Fact]
+	public void MainWindowPutsTheCommittedListsIntoTheProfile() {
+		using (MainForm main = new MainForm(profile, Path.GetTempFileName())) {
+			Modal.Run(delegate { Modal.Click(main, "textMarkerItem"); }, delegate(Form dialog) {
+				Modal.Run(delegate { Modal.Click(dialog, "_NewExportButton"); }, delegate(Form entry) {
+					((EntryEditDialog)entry).SetFileName("Liste");
+					Modal.Click(entry, "_OkButton");
+				});
+				Modal.Click(dialog, "_OkButton");
+			});
+		}
+		Assert.Equal("Liste", profile.Tables[FileDialogs.RuleTable].Rows[0][WindowSettingsSchema.CategoryColumn]);
+	}
+
+	[Fact]
 	public void RulesOfTheSelectedListAreAddedEditedMovedAndDeleted() {
 		NewList("Liste", 0);
 		Modal.Run(delegate { Modal.Click(form, "_NewImportButton"); }, Rule(1, "Wort", "", "", "FFFF0000", "FF00FF00", true));
