@@ -15,6 +15,7 @@ public class BaseForm : Form
 
 	public BaseForm() {
 		InitializeComponent();
+		this.HelpProvider.HelpNamespace = System.IO.Path.Combine(Application.StartupPath, "Settings.html");
 	}
 
 	private void InitializeComponent() {

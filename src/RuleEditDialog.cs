@@ -38,6 +38,8 @@ internal sealed class RuleEditDialog : BaseForm
 		_TypeComboBox.Items.Add( TextMarkerResources.RangeRegex );
 		_TypeComboBox.SelectedIndexChanged += new EventHandler( TypeComboBox_SelectedIndexChanged );
 		_TypeComboBox.SelectedIndex = 0;
+		SetForeColorText( SystemColors.WindowText.ToArgb().ToString( "X8" ) );
+		SetBackColorText( SystemColors.Window.ToArgb().ToString( "X8" ) );
 		_ForeColorButton.Click += new EventHandler( ForeColorButton_Click );
 		_BackColorButton.Click += new EventHandler( BackColorButton_Click );
 	}

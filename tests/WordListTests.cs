@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -53,8 +54,10 @@ public class WordListTests : IDisposable
 			rule.SetElemName(name);
 			rule.SetNamePhrase(phrase);
 			rule.SetTag(tag);
-			rule.SetForeColorText(fore);
-			rule.SetBackColorText(back);
+			if (fore != null) {
+				rule.SetForeColorText(fore);
+				rule.SetBackColorText(back);
+			}
 			rule.SetIsBold(bold);
 			Modal.Click(rule, "_OkButton");
 		};
@@ -159,19 +162,22 @@ public class WordListTests : IDisposable
 		Modal.Run(delegate { Modal.Click(form, "_ExportToButton"); }, Modal.Answer(DialogResult.OK));
 		Modal.Run(delegate { Modal.Click(form, "_NewImportButton"); }, Rule(1, "日本語", "", "", "FFFF0000", "FF00FF00", true));
 		Modal.Run(delegate { Modal.Click(form, "_NewImportButton"); }, Rule(3, "", "von", "bis", "FF000000", "FFFFFF00", false));
+		Modal.Run(delegate { Modal.Click(form, "_NewImportButton"); }, Rule(2, "", "a+b", "T1", null, null, false));
 		string path = Path.GetTempFileName();
 		Invoke("ExportTo", path);
 
 		NewList("Ziel", 0);
 		Invoke("ImportFromFile", path);
 		Invoke("ImportFromFile", path);
-		Assert.Equal(4, RuleRows.Rows.Count);
-		Assert.Equal(2, Rules.Items.Count);
+		Assert.Equal(6, RuleRows.Rows.Count);
+		Assert.Equal(3, Rules.Items.Count);
 		DataRow phrase = (DataRow)Rules.Items[0].Tag;
 		DataRow range = (DataRow)Rules.Items[1].Tag;
 		Assert.Equal(((DataRow)Lists.Items[1].Tag)[WindowSettingsSchema.NameColumn], phrase[WindowSettingsSchema.NameColumn]);
 		Assert.Equal(new object[] { 1, "日本語", "日本語", "", "FFFF0000", "FF00FF00", true }, Fields(phrase));
 		Assert.Equal(new object[] { 3, "", "von", "bis", "FF000000", "FFFFFF00", false }, Fields(range));
+		Assert.Equal(new object[] { 2, "", "a+b", "T1", SystemColors.WindowText.ToArgb().ToString("X8"), SystemColors.Window.ToArgb().ToString("X8"), false }, Fields((DataRow)Rules.Items[2].Tag));
+		Assert.Equal(TextMarkerResources.NoColor, Rules.Items[2].SubItems[3].Text);
 		File.Delete(path);
 	}
 
