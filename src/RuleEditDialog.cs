@@ -25,8 +25,8 @@ internal sealed class RuleEditDialog : BaseForm
 	private Button		_BackColorButton;
 	private Label		_BackColorSample;
 	private CheckBox	_BoldCheckBox;
-	private string		_ForeColorText = string.Empty;
-	private string		_BackColorText = string.Empty;
+	private string		_ForeColorText;
+	private string		_BackColorText;
 	#endregion
 
 	#region Constructor
