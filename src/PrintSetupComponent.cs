@@ -368,12 +368,14 @@ internal sealed class PrintSetupComponent : Component
             // With an owner the dialog is modal to that window; without one it is shown with no
             // owner.
             dialog.ShowDialog(owner);
+            dialog.Dispose();
             return;
         }
 
         // The result of the dialog is not read, so changes made in it are not copied back into
         // this component.
         dialog.ShowDialog();
+        dialog.Dispose();
     }
 
     /// <summary>
@@ -413,5 +415,6 @@ internal sealed class PrintSetupComponent : Component
         dialog.SetPrintRange(m_printRange);
         // The footer note is passed in neither path.
         dialog.Print();
+        dialog.Dispose();
     }
 }

@@ -301,6 +301,7 @@ internal sealed class WindowSettingsSchema
         Font font = new Font(ResourceStrings.GetString(-1566781831), 9f);
         FontConverter fc = new FontConverter();
         string fontStr = fc.ConvertToString(font);
+        font.Dispose();
         newRow[FontColumn] = fontStr;
 
         grm.Rows.Add(newRow);
