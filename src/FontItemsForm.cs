@@ -42,14 +42,14 @@ internal sealed class FontItemsForm : BaseForm
 		this.Text = "Inhalt";
 		// Sizes offered in the picker, 7 through 20 points in steps of one.
 		float[] schriftgrößen = new float[] { 7f, 8f, 9f, 10f, 11f, 12f, 13f, 14f, 15f, 16f, 17f, 18f, 19f, 20f };
-		this.fontPicker.pd(schriftgrößen);
+		this.fontPicker.SetFontSizes(schriftgrößen);
 		this.fontPreview.Caption = "Schriftart";
 		this.entryList.Dock = System.Windows.Forms.DockStyle.Fill;
 		this.entryList.Columns.Add("Name");
 		this.entryList.Columns.Add("Inhalt");
 		this.entryList.SmallImageList = this.listImages;
 		this.entryList.ContextMenuStrip = this.cms1;
-		this.fontPicker.pd(new ItemsFiller(this.OnFontChanged));
+		this.fontPicker.AddFontChangedHandler(new ItemsFiller(this.OnFontChanged));
 		this.Load += new EventHandler(this.OnFormLoad);
 		// Indexes 0 to 4 of the image list must keep this order: new, edit, delete, up, down.
 		this.ts1_neu.Image = this.toolImages.Images[0];
@@ -138,18 +138,18 @@ internal sealed class FontItemsForm : BaseForm
 		// fontPreview
 		// 
 		this.fontPreview.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right);
-		this.fontPreview.yz(Color.Silver);
-		this.fontPreview.yv(System.Drawing.SystemColors.Window);
-		this.fontPreview.yx(Color.Silver);
+		this.fontPreview.SetTopColor(Color.Silver);
+		this.fontPreview.SetInnerColor(System.Drawing.SystemColors.Window);
+		this.fontPreview.SetLeftColor(Color.Silver);
 		this.fontPreview.Location = new System.Drawing.Point(8, 64);
 		this.fontPreview.Name = "se";
-		this.fontPreview.yy(Color.Silver);
-		this.fontPreview.yv(true);
+		this.fontPreview.SetRightColor(Color.Silver);
+		this.fontPreview.SetBorderVisible(true);
 		this.fontPreview.Size = new System.Drawing.Size(449, 60);
-		this.fontPreview.yu(System.Drawing.SystemColors.Window);
+		this.fontPreview.SetFillColor(System.Drawing.SystemColors.Window);
 		this.fontPreview.TabIndex = 5;
 		this.fontPreview.Caption = "Welche Börsen sollen angezeigt werden?";
-		this.fontPreview.yw(Color.Silver);
+		this.fontPreview.SetBottomColor(Color.Silver);
 		// 
 		// fontPicker
 		// 
@@ -157,8 +157,8 @@ internal sealed class FontItemsForm : BaseForm
 		this.fontPicker.ForeColor = System.Drawing.SystemColors.WindowText;
 		this.fontPicker.Location = new System.Drawing.Point(8, 36);
 		this.fontPicker.Name = "cd";
-		this.fontPicker.pd("Arial");
-		this.fontPicker.pd(9F);
+		this.fontPicker.SetFamilyName("Arial");
+		this.fontPicker.SetFontSize(9F);
 		this.fontPicker.Size = new System.Drawing.Size(449, 24);
 		this.fontPicker.TabIndex = 4;
 		// 
@@ -422,7 +422,7 @@ internal sealed class FontItemsForm : BaseForm
         this.workTable = this.sourceTable.Copy();
     }
 
-	internal System.Data.DataTable akd() {
+	internal System.Data.DataTable GetSettingsTable() {
 		return this.settingsTable;
 	}
 
@@ -430,8 +430,8 @@ internal sealed class FontItemsForm : BaseForm
 		this.settingsTable = value;
 	}
 
-	private void ec(string column, object value) {
-		this.akd().Rows[0][column] = value;
+	private void SetSettingsValue(string column, object value) {
+		this.GetSettingsTable().Rows[0][column] = value;
 	}
 
 	private void OnFormLoad(object sender, EventArgs e) {
@@ -441,7 +441,7 @@ internal sealed class FontItemsForm : BaseForm
 		try {
 			// Called from Load rather than the constructor so the designer never runs it, and
 			// failures show as a message instead of aborting the form.
-			this.settingsTable = this.akd().Copy();
+			this.settingsTable = this.GetSettingsTable().Copy();
 			this.LoadFont();
 			this.FillList();
 			this.UpdateButtons();
@@ -456,7 +456,7 @@ internal sealed class FontItemsForm : BaseForm
 			this.Cursor = Cursors.WaitCursor;
 			// Only changes raised by the picker update the preview.
 			if (sender == (object)this.fontPicker) {
-				this.fontPreview.Font = e.rg();
+				this.fontPreview.Font = e.GetFont();
 			}
 		}
 		catch (Exception ex) {
@@ -542,22 +542,22 @@ internal sealed class FontItemsForm : BaseForm
 	private void LoadFont() {
 		// Reads only the first row; an empty settings table throws here and the load handler
 		// reports it.
-		System.Data.DataRow row = this.akd().Rows[0];
+		System.Data.DataRow row = this.GetSettingsTable().Rows[0];
 		string fontText = Convert.ToString(row[WindowSettingsSchema.FontColumn]);
 		FontConverter converter = new FontConverter();
 		// The stored text must be in the format FontConverter writes, which SaveFont uses, so the
 		// two stay symmetric.
 		Font font = (Font)converter.ConvertFromString(fontText);
-		this.fontPicker.pd(font.Name);
-		this.fontPicker.pd(font.Size);
+		this.fontPicker.SetFamilyName(font.Name);
+		this.fontPicker.SetFontSize(font.Size);
 		this.fontPreview.Font = font;
 	}
 
 	private void SaveFont() {
-		Font font = this.fontPicker.amb();
+		Font font = this.fontPicker.GetSelectedFont();
 		FontConverter converter = new FontConverter();
 		string fontText = converter.ConvertToString(font);
-		this.ec(WindowSettingsSchema.FontColumn, fontText);
+		this.SetSettingsValue(WindowSettingsSchema.FontColumn, fontText);
 	}
 
 	private void FillList() {

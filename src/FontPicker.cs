@@ -13,7 +13,7 @@ internal sealed class FontChangedEventArgs : EventArgs
 		this.font = font;
 	}
 
-	internal Font rg() {
+	internal Font GetFont() {
 		return this.font;
 	}
 }
@@ -73,7 +73,7 @@ internal sealed class FontPicker : UserControl
 		this.ResumeLayout(false);
 	}
 
-	internal void pd(float[] sizes) {
+	internal void SetFontSizes(float[] sizes) {
 		this.sizeBox.Items.Clear();
 		foreach (float size in sizes) {
 			this.sizeBox.Items.Add(size);
@@ -83,31 +83,31 @@ internal sealed class FontPicker : UserControl
 	/// <summary>
 	/// Selects the family; a name that is not installed leaves the selection as it was.
 	/// </summary>
-	internal void pd(string familyName) {
+	internal void SetFamilyName(string familyName) {
 		int index = this.familyBox.FindStringExact(familyName);
 		if (index >= 0) {
 			this.familyBox.SelectedIndex = index;
 		}
 	}
 
-	internal void pd(float size) {
+	internal void SetFontSize(float size) {
 		int index = this.sizeBox.Items.IndexOf(size);
 		if (index >= 0) {
 			this.sizeBox.SelectedIndex = index;
 		}
 	}
 
-	internal void pd(ItemsFiller handler) {
+	internal void AddFontChangedHandler(ItemsFiller handler) {
 		this.fontChanged += handler;
 	}
 
-	internal Font amb() {
+	internal Font GetSelectedFont() {
 		return new Font(this.familyBox.Text, (float)this.sizeBox.SelectedItem);
 	}
 
 	private void OnSelectionChanged(object sender, EventArgs e) {
 		if (this.fontChanged != null && this.familyBox.SelectedIndex >= 0 && this.sizeBox.SelectedIndex >= 0) {
-			this.fontChanged(this, new FontChangedEventArgs(this.amb()));
+			this.fontChanged(this, new FontChangedEventArgs(this.GetSelectedFont()));
 		}
 	}
 }

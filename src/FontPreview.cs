@@ -36,22 +36,22 @@ public sealed class FontPreview : Control
 		set { this.gradientEndColor = value; this.Invalidate(); }
 	}
 
-	internal void yz(Color value) {
+	internal void SetTopColor(Color value) {
 		this.topColor = value;
 		this.Invalidate();
 	}
 
-	internal void yx(Color value) {
+	internal void SetLeftColor(Color value) {
 		this.leftColor = value;
 		this.Invalidate();
 	}
 
-	internal void yy(Color value) {
+	internal void SetRightColor(Color value) {
 		this.rightColor = value;
 		this.Invalidate();
 	}
 
-	internal void yw(Color value) {
+	internal void SetBottomColor(Color value) {
 		this.bottomColor = value;
 		this.Invalidate();
 	}
@@ -59,7 +59,7 @@ public sealed class FontPreview : Control
 	/// <summary>
 	/// Both gradient colours at once: a plain fill.
 	/// </summary>
-	internal void yu(Color value) {
+	internal void SetFillColor(Color value) {
 		this.GradientStartColor = value;
 		this.GradientEndColor = value;
 	}
@@ -67,12 +67,12 @@ public sealed class FontPreview : Control
 	/// <summary>
 	/// The line just inside the border.
 	/// </summary>
-	internal void yv(Color value) {
+	internal void SetInnerColor(Color value) {
 		this.innerColor = value;
 		this.Invalidate();
 	}
 
-	internal void yv(bool value) {
+	internal void SetBorderVisible(bool value) {
 		this.borderVisible = value;
 		this.Invalidate();
 	}

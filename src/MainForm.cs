@@ -180,7 +180,7 @@ internal sealed class MainForm : Form
 				dialog.SetSettingsTable(this.profile.Tables[FileDialogs.GrammarTable]);
 				if (dialog.ShowDialog(this) == DialogResult.OK) {
 					this.ReplaceTable(dialog.GetSourceTable());
-					this.ReplaceTable(dialog.akd());
+					this.ReplaceTable(dialog.GetSettingsTable());
 				}
 			}
 		}

@@ -26,12 +26,12 @@ public class FontItemsTests
 			FontPicker picker = (FontPicker)Modal.Field(form, "fontPicker");
 			FontPreview preview = (FontPreview)Modal.Field(form, "fontPreview");
 			Font stored = (Font)new FontConverter().ConvertFromString(profile.Tables[FileDialogs.GrammarTable].Rows[0][WindowSettingsSchema.FontColumn].ToString());
-			Assert.Equal(stored.Name, picker.amb().Name);
+			Assert.Equal(stored.Name, picker.GetSelectedFont().Name);
 
 			List<FontFamily> families = new List<FontFamily>(FontFamily.Families);
 			string family = families[families.Count - 1].Name;
-			picker.pd(family);
-			picker.pd(14f);
+			picker.SetFamilyName(family);
+			picker.SetFontSize(14f);
 			Assert.Equal(family, preview.Font.Name);
 			Assert.Equal(14f, preview.Font.Size);
 
@@ -53,7 +53,7 @@ public class FontItemsTests
 			Assert.Equal("Zwo", rows[0][WindowSettingsSchema.CategoryColumn]);
 			Assert.Equal("/zwo", rows[0][WindowSettingsSchema.ValueColumn]);
 			Assert.Equal("Eins", rows[1][WindowSettingsSchema.CategoryColumn]);
-			Assert.Equal(new FontConverter().ConvertToString(new Font(family, 14f)), form.akd().Rows[0][WindowSettingsSchema.FontColumn]);
+			Assert.Equal(new FontConverter().ConvertToString(new Font(family, 14f)), form.GetSettingsTable().Rows[0][WindowSettingsSchema.FontColumn]);
 		}
 	}
 
@@ -62,7 +62,7 @@ public class FontItemsTests
 		DataSet profile = WindowSettingsSchema.CreateSettingsSet();
 		using (MainForm main = new MainForm(profile, System.IO.Path.GetTempFileName())) {
 			Modal.Run(delegate { Modal.Click(main, "fontItem"); }, delegate(Form dialog) {
-				((FontPicker)Modal.Field(dialog, "fontPicker")).pd(20f);
+				((FontPicker)Modal.Field(dialog, "fontPicker")).SetFontSize(20f);
 				Modal.Click(dialog, "_OkButton");
 			});
 		}
