@@ -455,7 +455,7 @@ internal sealed class FontItemsForm : BaseForm
 		try {
 			this.Cursor = Cursors.WaitCursor;
 			// Only changes raised by the picker update the preview.
-			if (sender == (object)this.fontPicker) {
+			if (sender == this.fontPicker) {
 				this.fontPreview.Font = e.GetFont();
 			}
 		}
@@ -562,7 +562,6 @@ internal sealed class FontItemsForm : BaseForm
 
 	private void FillList() {
 		try {
-			ListViewItem item = default(ListViewItem);
 			this.entryList.BeginUpdate();
 			this.entryList.Items.Clear();
 			// Rows come sorted by the order column, so the list shows the order last saved by
@@ -570,7 +569,7 @@ internal sealed class FontItemsForm : BaseForm
 			foreach (DataRow row in this.workTable.Select(string.Empty, WindowSettingsSchema.OrderColumn)) {
 				string name = row[WindowSettingsSchema.CategoryColumn].ToString();
 				string path = row[WindowSettingsSchema.ValueColumn].ToString();
-				item = this.entryList.AddItem(false, new string[] { name, path });
+				ListViewItem item = this.entryList.AddItem(false, new string[] { name, path });
 				// The row rides on the item so edit, delete and save can reach it without
 				// searching the table.
 				item.Tag = row;

@@ -105,11 +105,10 @@ internal sealed class WindowSettingsSchema
         DataSet template = CreateSettingsSet();
         // The profile is changed in place and the same instance is returned, so callers holding
         // the original see the repairs.
-        DataSet normalized = profile;
-        MessageHelper.Sync(template, normalized);
+        MessageHelper.Sync(template, profile);
 
-        DataTable prmTable = normalized.Tables[FileDialogs.PrmTable];
-        DataTable grmTable = normalized.Tables[FileDialogs.GrammarTable];
+        DataTable prmTable = profile.Tables[FileDialogs.PrmTable];
+        DataTable grmTable = profile.Tables[FileDialogs.GrammarTable];
         // Empty tables get a default row first, so that Rows[0] below always exists; a row whose
         // columns are all null is then filled from the template.
         if (prmTable.Rows.Count == 0)
@@ -148,7 +147,7 @@ internal sealed class WindowSettingsSchema
             }
         }
 
-        return normalized;
+        return profile;
     }
 
     /// <summary>

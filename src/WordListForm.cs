@@ -592,7 +592,7 @@ public sealed class WordListForm : BaseForm
 			string tag = string.Empty;
 			string foreText = string.Empty;
 			string backText = string.Empty;
-			bool b = false;
+			bool bold = false;
 			Color foreColor = Color.Empty;
 			Color backColor = Color.Empty;
 			RuleEditDialog dlg = new RuleEditDialog();
@@ -622,7 +622,7 @@ public sealed class WordListForm : BaseForm
 				}
 				foreText = dlg.GetForeColorText();
 				backText = dlg.GetBackColorText();
-				b = dlg.GetIsBold();
+				bold = dlg.GetIsBold();
 				foreColor = dlg.GetForeColor();
 				backColor = dlg.GetBackColor();
 			}
@@ -644,7 +644,7 @@ public sealed class WordListForm : BaseForm
 			row[ WindowSettingsSchema.SourceColumn ] = tag;
 			row[ WindowSettingsSchema.TagColumn ] = foreText;
 			row[ WindowSettingsSchema.LinkColumn ] = backText;
-			row[ WindowSettingsSchema.EnabledColumn ] = b;
+			row[ WindowSettingsSchema.EnabledColumn ] = bold;
 			_ImportDataCopy.Rows.Add( row );
 			string typeText = GetCategoryString( category );
 			string infoText = CreateImportInfoText( category, name, phrase, tag );
@@ -656,7 +656,7 @@ public sealed class WordListForm : BaseForm
 			lvi.Selected = true;
 			lvi.Focused = true;
 			string imageKey = "PHRASE";
-			if ( b ) imageKey = "BOLD";
+			if ( bold ) imageKey = "BOLD";
 			lvi.ImageKey = imageKey;
 
 			return true;
@@ -899,8 +899,7 @@ public sealed class WordListForm : BaseForm
 				// Only the rules of the selected list are shown, in stored order. An empty key
 				// leaves the view empty.
 				string condition = WindowSettingsSchema.NameColumn + " = '" + fileName.Replace( "'", "''" ) + "'";
-				string orderBy = WindowSettingsSchema.OrderColumn;
-				DataRow[] rows = _ImportDataCopy.Select( condition, orderBy );
+				DataRow[] rows = _ImportDataCopy.Select( condition, WindowSettingsSchema.OrderColumn );
 				for ( int i=0; i<rows.Length; i++ )
 				{
 					DataRow row = rows[ i ];
@@ -1046,12 +1045,12 @@ public sealed class WordListForm : BaseForm
 				{
 					boldText = value[ 5 ];
 				}
-				bool b = false;
+				bool bold = false;
 				if ( 0 < boldText.Length )
 				{
 					// A bold value that does not convert leaves the rule not bold instead of
 					// dropping the line.
-					try { b = boldText == "1" || Convert.ToBoolean( boldText ); }
+					try { bold = boldText == "1" || Convert.ToBoolean( boldText ); }
 					catch { }
 				}
 				int id = 0;
@@ -1096,7 +1095,7 @@ public sealed class WordListForm : BaseForm
 				row[ WindowSettingsSchema.SourceColumn ] = tag;
 				row[ WindowSettingsSchema.TagColumn ] = color;
 				row[ WindowSettingsSchema.LinkColumn ] = backcolor;
-				row[ WindowSettingsSchema.EnabledColumn ] = b;
+				row[ WindowSettingsSchema.EnabledColumn ] = bold;
 				_ImportDataCopy.Rows.Add( row );
 
 				string type = GetCategoryString( id );
@@ -1109,7 +1108,7 @@ public sealed class WordListForm : BaseForm
 				item.Selected = true;
 				item.Focused = true;
 				string imageKey = "PHRASE";
-				if ( b ) imageKey = "BOLD";
+				if ( bold ) imageKey = "BOLD";
 				item.ImageKey = imageKey;
 			}
 
